@@ -36,6 +36,8 @@ public class ManualManipulate : MonoBehaviour {
             // gesture's values.
             f_difX = 0;
             f_difY = 0;
+            f_lastX = 0;
+            f_lastY = 0;
         }
         // if there is one touch
         else if (Input.touchCount == 1)

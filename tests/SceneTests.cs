@@ -37,6 +37,11 @@ public class SceneTests {
         Assert.True(Turn(Play("touch 0 0 10 0")) < 0);
         Assert.True(Turn(Play("touch 0 0 -10 0")) > 0);
         Assert.True(Tilt(Play("touch 0 0 0 100", "touch 0 0 0 100")) > 8.1f);
+
+        // A new drag that starts at rest moves nothing, whatever the last drag left.
+        Scene scene = Play("touch 0 0 10 10", "", "touch 0 0 0 0");
+        Assert.Equal(Turn(Play("touch 0 0 10 10")), Turn(scene), 3);
+        Assert.Equal(8f, Tilt(scene), 3);
     }
 
     [Fact]
